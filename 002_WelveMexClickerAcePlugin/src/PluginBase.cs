@@ -37,21 +37,4 @@ namespace WelveMex.ClickerAce.Plugin {
         public virtual string GetErrorMessage(Exception e) => e.Message;
         #endregion
     }
-    /// <summary>
-    /// Notification is neither success nor failure: it passes information back to the script.
-    /// </summary>
-    public enum OperationResult {
-        /// <summary>
-        /// 処理が無事完了したとき
-        /// </summary>
-        Success,
-        /// <summary>
-        /// 処理に失敗したとき
-        /// </summary>
-        Fail,
-        /// <summary>
-        /// スクリプト側に処理内容を通知したいとき
-        /// </summary>
-        Notification
-    }
 }

@@ -1,6 +1,5 @@
 using WelveMex.ClickerAce.Plugin.Views.Dialogs;
 using Prism.Commands;
-using Prism.Common;
 using Prism.Services.Dialogs;
 using System.Collections.Generic;
 using System.Linq;
