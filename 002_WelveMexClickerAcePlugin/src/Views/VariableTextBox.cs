@@ -153,7 +153,7 @@ namespace WelveMex.ClickerAce.Plugin.Views
             parameters.Add(nameof(Caption), Caption);
             parameters.Add(nameof(Text), Text);
             parameters.Add("Height", ActualHeight);
-            parameters.Add("VariableList", VariableParameters);
+            parameters.Add("VariableList", VariableParameters?.ToArray());
             parameters.Add(nameof(TextWrapping), TextWrapping);
             parameters.Add(nameof(AcceptsReturn), AcceptsReturn);
             parameters.Add(nameof(VerticalScrollBarVisibility), VerticalScrollBarVisibility);
