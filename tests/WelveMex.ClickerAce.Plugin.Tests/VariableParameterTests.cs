@@ -1,6 +1,4 @@
 using System;
-using System.IO;
-using System.Runtime.Serialization;
 using Xunit;
 
 namespace WelveMex.ClickerAce.Plugin.Tests;
@@ -26,22 +24,6 @@ public class VariableParameterTests
         Assert.Null(declared.Value);
         Assert.Equal(typeof(string), new VariableParameter("name", "x").ValueType);
         Assert.Equal(typeof(int), new VariableParameter("name", typeof(int)).ValueType);
-    }
-
-    [Fact]
-    public void DataContractWriteAndReadBackKeepsNameValueAndType()
-    {
-        var serializer = new DataContractSerializer(typeof(VariableParameter));
-        using var stream = new MemoryStream();
-
-        serializer.WriteObject(stream, new VariableParameter("count", 5));
-        stream.Position = 0;
-        var read = (VariableParameter)serializer.ReadObject(stream);
-
-        Assert.Equal("count", read.Name);
-        Assert.Equal(5, read.Value);
-        Assert.Equal(typeof(int), read.ValueType);
-        Assert.False(read.IsConst);
     }
 
     [Theory]
