@@ -62,11 +62,13 @@ namespace WelveMex.ClickerAce.Plugin {
 		/// <param name="parameter"></param>
 		public VariableParameter(IVariableParameter parameter) {
 			Name = parameter.Name;
+			Value = parameter.Value;
+			_valueType = parameter.ValueType;
 			IsConst = false;
 		}
 		public T GetValue<T>() {
-			// Returns default instead of throwing when the type is unknown or not assignable.
-			if(ValueType != null && typeof(T).IsAssignableFrom(ValueType))
+			// Returns default instead of throwing when the type is unknown or not assignable, or there is no value.
+			if(ValueType != null && typeof(T).IsAssignableFrom(ValueType) && Value != null)
 				return (T)Value;
 			else
 				return default;

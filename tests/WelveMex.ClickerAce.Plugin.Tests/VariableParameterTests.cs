@@ -13,6 +13,8 @@ public class VariableParameterTests
         Assert.Equal(5, variable.GetValue<int>());
         Assert.Equal(5, variable.GetValue<object>());
         Assert.Null(variable.GetValue<string>());
+        Assert.Equal(5, new VariableParameter(variable).GetValue<int>());
+        Assert.Equal(0, new VariableParameter("count", typeof(int)).GetValue<int>());
     }
 
     [Fact]
@@ -24,6 +26,7 @@ public class VariableParameterTests
         Assert.Null(declared.Value);
         Assert.Equal(typeof(string), new VariableParameter("name", "x").ValueType);
         Assert.Equal(typeof(int), new VariableParameter("name", typeof(int)).ValueType);
+        Assert.Equal(typeof(int), new VariableParameter(new VariableParameter("name", typeof(int))).ValueType);
     }
 
     [Theory]
