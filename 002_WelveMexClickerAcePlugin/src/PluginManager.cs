@@ -150,7 +150,7 @@ namespace WelveMex.ClickerAce.Plugin {
 							// Only files that are not valid assemblies are recorded; other load
 							// errors propagate and are not remembered.
 							using (var sw = File.AppendText(notLoadedFile)) {
-								sw.WriteLine($"{dll},{File.GetLastWriteTime(dll)}");
+								sw.WriteLine($"{dll},{File.GetLastWriteTime(dll):o}");
 							}
 						}
 					}
