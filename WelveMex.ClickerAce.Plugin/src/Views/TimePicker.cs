@@ -167,7 +167,7 @@ namespace WelveMex.ClickerAce.Plugin.Views
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void TextBox_PreviewExecuted(object sender, TextCompositionEventArgs e)
+        private void TextBox_PreviewTextInput(object sender, TextCompositionEventArgs e)
         {
             // Blocks typed text that contains no digit.
             e.Handled = !new Regex("[0-9]").IsMatch(e.Text);
@@ -178,7 +178,7 @@ namespace WelveMex.ClickerAce.Plugin.Views
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void TextBox_PreviewTextInput(object sender, ExecutedRoutedEventArgs e)
+        private void TextBox_PreviewExecuted(object sender, ExecutedRoutedEventArgs e)
         {
             // Wired to CommandManager.PreviewExecuted in XAML. It swallows Paste, because pasted
             // text does not pass through the PreviewTextInput digit filter.
