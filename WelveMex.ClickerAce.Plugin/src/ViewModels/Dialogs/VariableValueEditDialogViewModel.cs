@@ -43,10 +43,6 @@ namespace WelveMex.ClickerAce.Plugin.ViewModels.Dialogs
             {
                 VariableList = parameters.GetValue<IVariableParameter[]>(nameof(VariableList));
             }
-            if (parameters.ContainsKey(nameof(Height)))
-            {
-                Height = parameters.GetValue<double>(nameof(Height));
-            }
             if (parameters.ContainsKey(nameof(TextWrapping)))
             {
                 TextWrapping = parameters.GetValue<TextWrapping>(nameof(TextWrapping));
