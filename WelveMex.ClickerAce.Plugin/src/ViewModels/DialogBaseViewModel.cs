@@ -119,8 +119,7 @@ namespace WelveMex.ClickerAce.Plugin.ViewModels
         {
             try
             {
-                var result = new DialogResult(ButtonResult.Cancel);
-                RaiseRequestClose(result);
+                RaiseRequestClose(new DialogResult(ButtonResult.Cancel));
             }
             catch (Exception ex)
             {

@@ -55,19 +55,18 @@ namespace WelveMex.ClickerAce.Plugin.ViewModels
         }
 
         protected override void OnOk()
-       {
+        {
             try
             {
                 TREC result = Apply();
                 // When TREC is a reference type, a null result keeps the dialog open. That
                 // includes the default Apply in create mode, where Value was never set.
                 if (result == null) { return; }
-                ButtonResult buttonResult = ButtonResult.OK;
                 var param = new DialogParameters();
                 // The edited record is returned under "Value", the same key edit mode reads it
                 // from.
                 param.Add("Value", result);
-                RaiseRequestClose(new DialogResult(buttonResult, param));
+                RaiseRequestClose(new DialogResult(ButtonResult.OK, param));
             }
             catch (Exception ex)
             {

@@ -146,7 +146,6 @@ namespace WelveMex.ClickerAce.Plugin.Views
             var dlgService = DialogService;
             // Without a dialog service the button does nothing.
             if (dlgService == null) { return; }
-            var tag = "VariableValueEditDialog";
             var parameters = new DialogParameters();
             // Keys must match the property names read in
             // VariableValueEditDialogViewModel.OnDialogOpened.
@@ -157,7 +156,7 @@ namespace WelveMex.ClickerAce.Plugin.Views
             parameters.Add(nameof(TextWrapping), TextWrapping);
             parameters.Add(nameof(AcceptsReturn), AcceptsReturn);
             parameters.Add(nameof(VerticalScrollBarVisibility), VerticalScrollBarVisibility);
-            dlgService.ShowDialog(tag, parameters, r =>
+            dlgService.ShowDialog(nameof(VariableValueEditDialog), parameters, r =>
             {
                 if (r.Result == ButtonResult.OK)
                 {
