@@ -12,8 +12,6 @@ namespace Prism.Commands
         private readonly Action _execute;
         private readonly Func<bool> _canExecute;
 
-        public DelegateCommand(Action execute) : this(execute, () => true) { }
-
         public DelegateCommand(Action execute, Func<bool> canExecute)
         {
             _execute = execute ?? throw new ArgumentNullException(nameof(execute));
